@@ -125,22 +125,23 @@ namespace BookStore_DataAccess.Tests
         }
 
         [Fact]
-        public void UpdateSavesOnlyEditsMadeAfterIt()
+        public void UpdateSavesEditsMadeBeforeIt()
         {
             UnitOfWork unitOfWork = new UnitOfWork();
-            Publisher stored = new Publisher { PublisherName = "publisher1" };
-            unitOfWork.PublisherRepository.Insert(stored);
+            Book book = NewBook("title");
+            unitOfWork.BookRepository.Insert(book);
             unitOfWork.Save();
 
             unitOfWork = new UnitOfWork();
-            Publisher edited = new Publisher { PublisherId = stored.PublisherId, PublisherName = "publisher1", BookId = 7 };
-            unitOfWork.PublisherRepository.Update(edited);
-            edited.PublisherName = "publisher2";
+            unitOfWork.BookRepository.Update(new Book { BookId = book.BookId, BookTitle = "title2", BookYear = 2021 });
+            unitOfWork.AuthorRepository.Update(new Author { AuthorId = book.Author.AuthorId, AuthorName = "author2" });
+            unitOfWork.PublisherRepository.Update(new Publisher { PublisherId = book.Publisher.PublisherId, PublisherName = "publisher2" });
             unitOfWork.Save();
 
-            Publisher found = new UnitOfWork().PublisherRepository.GetById(stored.PublisherId);
-            Assert.Equal("publisher2", found.PublisherName);
-            Assert.Equal(0, found.BookId);
+            unitOfWork = new UnitOfWork();
+            Book found = unitOfWork.BookRepository.GetById(book.BookId);
+            Assert.Equal(new object[] { "title2", 2021, "author2", "publisher2" },
+                new object[] { found.BookTitle, found.BookYear, found.Author.AuthorName, found.Publisher.PublisherName });
         }
 
         [Fact]

@@ -46,12 +46,13 @@ namespace BookStore_DataAccess.repository
         }
 
         /// <summary>
-        /// Attach tracks the entity as unchanged, so SaveChanges detects only edits made after this
-        /// call.
+        /// The entity is attached and marked modified, so SaveChanges writes all its values, edits
+        /// made before this call included.
         /// </summary>
         public void Update(Author entity)
         {
             dbSet.Attach(entity);
+            BookStoreContext.Entry(entity).State = EntityState.Modified;
         }
     }
 }

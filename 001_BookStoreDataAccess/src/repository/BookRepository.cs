@@ -46,11 +46,12 @@ namespace BookStore_DataAccess.repository
         }
 
         /// <summary>
-        /// Attaching marks the entity unchanged; SaveChanges writes only later edits to it.
+        /// Attaching and marking the entity modified makes SaveChanges write all its values.
         /// </summary>
         public void Update(Book entity)
         {
             dbSet.Attach(entity);
+            BookStoreContext.Entry(entity).State = EntityState.Modified;
         }
     }
 }

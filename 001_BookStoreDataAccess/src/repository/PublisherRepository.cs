@@ -51,11 +51,12 @@ namespace BookStore_DataAccess.repository
         }
 
         /// <summary>
-        /// The entity is tracked as unchanged, so only edits made after this call are saved.
+        /// The entity is tracked as modified, so SaveChanges writes all its values.
         /// </summary>
         public void Update(Publisher entity)
         {
             dbSet.Attach(entity);
+            BookStoreContext.Entry(entity).State = EntityState.Modified;
         }
     }
 }
