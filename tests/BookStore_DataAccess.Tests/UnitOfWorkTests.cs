@@ -46,6 +46,15 @@ namespace BookStore_DataAccess.Tests
             };
         }
 
+        private static Book SaveNewBook()
+        {
+            UnitOfWork unitOfWork = new UnitOfWork();
+            Book book = NewBook("title");
+            unitOfWork.BookRepository.Insert(book);
+            unitOfWork.Save();
+            return book;
+        }
+
         [Fact]
         public void ProgramSeedsPublishersAndAuthors()
         {
@@ -93,10 +102,7 @@ namespace BookStore_DataAccess.Tests
         [Fact]
         public void GetByIdLoadsLinksAndGivesNullForUnknownKey()
         {
-            UnitOfWork unitOfWork = new UnitOfWork();
-            Book book = NewBook("title");
-            unitOfWork.BookRepository.Insert(book);
-            unitOfWork.Save();
+            Book book = SaveNewBook();
 
             IRepository<Book> books = new UnitOfWork().BookRepository;
             Book found = books.GetById(book.BookId);
@@ -127,12 +133,9 @@ namespace BookStore_DataAccess.Tests
         [Fact]
         public void UpdateSavesEditsMadeBeforeIt()
         {
-            UnitOfWork unitOfWork = new UnitOfWork();
-            Book book = NewBook("title");
-            unitOfWork.BookRepository.Insert(book);
-            unitOfWork.Save();
+            Book book = SaveNewBook();
 
-            unitOfWork = new UnitOfWork();
+            UnitOfWork unitOfWork = new UnitOfWork();
             unitOfWork.BookRepository.Update(new Book { BookId = book.BookId, BookTitle = "title2", BookYear = 2021 });
             unitOfWork.AuthorRepository.Update(new Author { AuthorId = book.Author.AuthorId, AuthorName = "author2" });
             unitOfWork.PublisherRepository.Update(new Publisher { PublisherId = book.Publisher.PublisherId, PublisherName = "publisher2" });
